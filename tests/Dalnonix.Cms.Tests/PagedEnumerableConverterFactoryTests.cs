@@ -1,4 +1,3 @@
-using System.Linq;
 using System.Text.Json;
 using Dalnonix.Cms.Preview1;
 using Dalnonix.Cms.Preview1.Json;

@@ -48,6 +48,26 @@ public class PagedEnumerableConverterFactoryTests
     }
 
     [Fact]
+    public void A_camelCase_policy_with_case_sensitive_names_reads_back_what_it_writes()
+    {
+        var options = new JsonSerializerOptions { PropertyNamingPolicy = JsonNamingPolicy.CamelCase, Converters = { new PagedEnumerableConverterFactory() } };
+
+        var read = JsonSerializer.Deserialize<IPagedEnumerable<int>>(JsonSerializer.Serialize(new[] { 1, 2 }.Create(1, 2, 5), options), options)!;
+
+        Assert.Equal(new[] { 1, 2 }, read);
+        Assert.Equal((1, 2, 5), (read.PageIndex, read.PageSize, read.TotalItemCount));
+    }
+
+    [Fact]
+    public void Unknown_members_with_object_or_array_values_are_skipped()
+    {
+        var read = JsonSerializer.Deserialize<IPagedEnumerable<int>>("""{"Meta":{"PageIndex":9,"Tags":[1]},"Links":[{"PageSize":7}],"Items":[1],"PageIndex":2}""", Options())!;
+
+        Assert.Equal(new[] { 1 }, read);
+        Assert.Equal((2, 100), (read.PageIndex, read.PageSize));
+    }
+
+    [Fact]
     public void Absent_members_read_as_defaults()
     {
         var read = JsonSerializer.Deserialize<IPagedEnumerable<int>>("{}", Options())!;

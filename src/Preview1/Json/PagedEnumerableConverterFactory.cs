@@ -55,8 +55,8 @@ public class PagedEnumerableConverterFactory : JsonConverterFactory
 
         public PagedEnumerableConverter(JsonSerializerOptions options)
         {
-            // Names pass through the naming policy and are encoded once for writing; without a
-            // policy the constant name is used.
+            // Names pass through the naming policy and are encoded once for writing and matched
+            // while reading; without a policy the constant name is used.
             _itemsName = JsonEncodedText.Encode(options.PropertyNamingPolicy?.ConvertName(ItemsName) ?? ItemsName);
             _pageIndexName = JsonEncodedText.Encode(options.PropertyNamingPolicy?.ConvertName(PageIndexName) ?? PageIndexName);
             _pageSizeName = JsonEncodedText.Encode(options.PropertyNamingPolicy?.ConvertName(PageSizeName) ?? PageSizeName);
@@ -83,23 +83,28 @@ public class PagedEnumerableConverterFactory : JsonConverterFactory
                 // token directly.
                 var propertyName = reader.GetPropertyName();
 
-                if (_propertyNameComparer.Equals(propertyName, ItemsName))
+                if (_propertyNameComparer.Equals(propertyName, _itemsName.Value))
                 {
                     // Elements are read with the cached item converter instead of a lookup per
                     // element.
                     items = reader.GetArray(options, _itemConverter);
                 }
-                else if (_propertyNameComparer.Equals(propertyName, PageIndexName))
+                else if (_propertyNameComparer.Equals(propertyName, _pageIndexName.Value))
                 {
                     pageIndex = reader.GetInt32();
                 }
-                else if (_propertyNameComparer.Equals(propertyName, PageSizeName))
+                else if (_propertyNameComparer.Equals(propertyName, _pageSizeName.Value))
                 {
                     pageSize = reader.GetInt32();
                 }
-                else if (_propertyNameComparer.Equals(propertyName, TotalItemCountName))
+                else if (_propertyNameComparer.Equals(propertyName, _totalItemCountName.Value))
                 {
                     totalItemCount = reader.GetInt32();
+                }
+                else
+                {
+                    // Skips the whole value of an unknown member, nested objects and arrays included.
+                    reader.Skip();
                 }
             }
 

@@ -42,11 +42,11 @@ internal static class JsonReaderExtensions
         var valueList = new List<T>();
         while (reader.Read() && reader.TokenType != JsonTokenType.EndArray)
         {
-            // Null elements are dropped only when DefaultIgnoreCondition is Always; under any
-            // other setting a JsonException is thrown.
+            // Null elements are dropped only when DefaultIgnoreCondition is WhenWritingNull; under
+            // any other setting a JsonException is thrown.
             if (reader.TokenType == JsonTokenType.Null)
             {
-                if (options.DefaultIgnoreCondition != JsonIgnoreCondition.Always)
+                if (options.DefaultIgnoreCondition != JsonIgnoreCondition.WhenWritingNull)
                 {
                     throw new JsonException($"Expected start array token, but encountered: {reader.TokenType}.");
                 }

@@ -38,7 +38,7 @@ public class OutdatedResourceException : Exception
         }
 
         // Workaround to account for some changes in datetime including seconds. These cases only contains mismatch in millisecond.
-        else if (incoming.Millisecond == 0 && offset.TotalMilliseconds <= existing.Millisecond)
+        else if (incoming.Millisecond == 0 && offset > TimeSpan.Zero && offset.TotalMilliseconds <= existing.Millisecond)
         {
             // The timestamps are equal without milliseconds.
         }

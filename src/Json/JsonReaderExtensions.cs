@@ -54,8 +54,7 @@ internal static class JsonReaderExtensions
                 continue;
             }
             
-            var value = valueConverter.Read(ref reader, typeof(T), options);
-            valueList.Add(value);
+            valueList.Add(valueConverter.Read(ref reader, typeof(T), options));
         }
 
         return valueList;

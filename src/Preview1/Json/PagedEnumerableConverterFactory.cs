@@ -37,13 +37,12 @@ public class PagedEnumerableConverterFactory : JsonConverterFactory
         var itemType = typeToConvert.GetGenericArguments()[0];
         // The private nested converter is closed over the item type and created through its public
         // constructor taking the options.
-        var converter = (JsonConverter)Activator.CreateInstance(
+        return (JsonConverter)Activator.CreateInstance(
             typeof(PagedEnumerableConverter<>).MakeGenericType(itemType),
             bindingAttr: System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public,
             binder: null,
             args: new object[] { options },
             culture: null)!;
-        return converter;
     }
 
     class PagedEnumerableConverter<T> : JsonConverter<IPagedEnumerable<T>>
@@ -149,9 +148,7 @@ public class PagedEnumerableConverterFactory : JsonConverterFactory
                 if (typeof(T).IsInterface)
                 {
                     // T is an interface type.
-                    var interfaces = typeof(T).GetInterfaces();
-
-                    if (interfaces is { Length: > 0 })
+                    if (typeof(T).GetInterfaces().Length > 0)
                     {
                         // T inherits other interfaces, serialize each item by its runtime type.
                         return static (writer, item, options) =>
